@@ -25,11 +25,7 @@ namespace Renrilix.Qiwi
             public const string GET = "GET";
             public const string POST = "POST";
             public const string PUT = "PUT";
-            /// <summary>
-            /// The value is the text "PATH", not "PATCH", so a request sent with it carries that
-            /// exact verb.
-            /// </summary>
-            public const string PATH = "PATH";
+            public const string PATCH = "PATCH";
             public const string DELETE = "DELETE";
         }
 
@@ -46,13 +42,13 @@ namespace Renrilix.Qiwi
             /// Format slots: {0} takes the provider account, {1} the bill id. Both must be filled
             /// before the address is used.
             /// </summary>
-            public const string BillUrl = "https://w.qiwi.com/api/v2/prv/{0}/bills/{1}";
+            public static string BillUrl = "https://w.qiwi.com/api/v2/prv/{0}/bills/{1}";
 
             /// <summary>
             /// Format slots: {0} provider account, {1} bill id, {2} refund id. All three must be
             /// filled before use.
             /// </summary>
-            public const string RefundUrl = "https://w.qiwi.com/api/v2/prv/{0}/bills/{1}/refund/{2}";
+            public static string RefundUrl = "https://w.qiwi.com/api/v2/prv/{0}/bills/{1}/refund/{2}";
 
             public const string RedirectToPymentForUser = "https://w.qiwi.com/order/external/main.action";
 

@@ -31,7 +31,7 @@ namespace Renrilix.Qiwi.Concrete
             // bill_id goes into the URL path without encoding, so characters such as "/" or "?"
             // would change the address.
             string data = this.MakeRequest("PUT",
-                String.Format(@"https://w.qiwi.com/api/v2/prv/{0}/bills/{1}", prv_id, bill.bill_id),
+                String.Format(Constants.QiwiUrls.BillUrl, prv_id, bill.bill_id),
                 bill.ToDictionary(),
                 true,
                 API_ID,
@@ -69,8 +69,8 @@ namespace Renrilix.Qiwi.Concrete
                 request.Headers.Add("Authorization", "Basic " + s);
                 request.Accept = "application/json";
             }
-            // Only these methods write a body. PATH is checked here because RejectBill sends it.
-            if (String.Compare(method, "POST", true) == 0 || String.Compare(method, "PUT", true) == 0 || String.Compare(method, "PATH", true) == 0)
+            // Only these methods write a body. PATCH is checked here because RejectBill sends it.
+            if (String.Compare(method, "POST", true) == 0 || String.Compare(method, "PUT", true) == 0 || String.Compare(method, "PATCH", true) == 0)
             {
                 var byteData = Encoding.UTF8.GetBytes(MakeParams(parameters));
                 request.ContentLength = byteData.Length;
@@ -118,7 +118,7 @@ namespace Renrilix.Qiwi.Concrete
         public QiwiBillResponse GetBillStatus(int prv_id, string bill_id, string API_ID, string API_password)
         {
             string data = this.MakeRequest("GET",
-            String.Format(@"https://w.qiwi.com/api/v2/prv/{0}/bills/{1}", prv_id, bill_id),
+            String.Format(Constants.QiwiUrls.BillUrl, prv_id, bill_id),
             null,
             true,
             API_ID,
@@ -135,10 +135,9 @@ namespace Renrilix.Qiwi.Concrete
         /// </summary>
         public QiwiBillResponse RejectBill(int prv_id, string bill_id, string API_ID, string API_password)
         {
-            // Sends the custom method PATH with an empty body, which HttpWebRequest passes through
-            // unchanged.
-            string data = MakeRequest("PATH",
-            String.Format(@"https://w.qiwi.com/api/v2/prv/{0}/bills/{1}", prv_id, bill_id),
+            // Sends PATCH with an empty body.
+            string data = MakeRequest("PATCH",
+            String.Format(Constants.QiwiUrls.BillUrl, prv_id, bill_id),
             null,
             true,
             API_ID,
@@ -156,7 +155,7 @@ namespace Renrilix.Qiwi.Concrete
         public QiwiRefundResponse RefundForBill(int prv_id, string bill_id, int refund_id, decimal amount, string API_ID, string API_password)
         {
             string data = this.MakeRequest("PUT",
-            String.Format(@"https://w.qiwi.com/api/v2/prv/{0}/bills/{1}/refund/{2}", prv_id, bill_id, refund_id),
+            String.Format(Constants.QiwiUrls.RefundUrl, prv_id, bill_id, refund_id),
             new Dictionary<string, string>() { { @"amount", amount.ToString(provider) } },
             true,
             API_ID,
@@ -174,7 +173,7 @@ namespace Renrilix.Qiwi.Concrete
         public QiwiRefundResponse GetRefundStatus(int prv_id, string bill_id, int refund_id, string API_ID, string API_password)
         {
             string data = this.MakeRequest("GET",
-            String.Format(@"https://w.qiwi.com/api/v2/prv/{0}/bills/{1}/refund/{2}", prv_id, bill_id, refund_id),
+            String.Format(Constants.QiwiUrls.RefundUrl, prv_id, bill_id, refund_id),
             null,
             true,
             API_ID,
