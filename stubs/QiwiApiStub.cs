@@ -111,7 +111,7 @@ namespace Renrilix.Qiwi.Stubs
                 if (bill == null) return Code(210);
                 if (method == "PATCH" && bill.status == "waiting") bill.status = "rejected";
                 if (bill.status == "waiting" && bill.lifetime < DateTime.Now) bill.status = "expired";
-                return BillAnswer(0, bill);
+                return BillAnswer(bill);
             }
 
             string refund_id = Uri.UnescapeDataString(match.Groups[3].Value);
@@ -149,7 +149,7 @@ namespace Renrilix.Qiwi.Stubs
             if (bill != null) return Code(215);
             bill = new StoredBill { bill_id = bill_id, amount = amount, ccy = form["ccy"], user = form["user"], comment = form["comment"], lifetime = lifetime, status = "waiting" };
             bills.Add(prv_id + "/" + bill_id, bill);
-            return BillAnswer(0, bill);
+            return BillAnswer(bill);
         }
 
         static bool TryAmount(string text, out decimal amount)
@@ -162,9 +162,9 @@ namespace Renrilix.Qiwi.Stubs
             return new Dictionary<string, object> { { "result_code", result_code } };
         }
 
-        static object BillAnswer(int result_code, StoredBill bill)
+        static object BillAnswer(StoredBill bill)
         {
-            var answer = Code(result_code);
+            var answer = Code(0);
             answer["bill"] = new Dictionary<string, object>
             {
                 { "bill_id", bill.bill_id }, { "amount", bill.amount.ToString("0.00", CultureInfo.InvariantCulture) },

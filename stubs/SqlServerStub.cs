@@ -366,8 +366,7 @@ namespace Renrilix.Qiwi.Stubs
             switch (name)
             {
                 case "int": case "integer": return "int";
-                case "bigint": case "tinyint": case "bit": case "datetime": return name;
-                case "decimal": case "numeric": case "real": return "decimal";
+                case "bigint": case "tinyint": case "bit": case "datetime": case "decimal": return name;
                 default: return "nvarchar";
             }
         }
@@ -450,7 +449,7 @@ namespace Renrilix.Qiwi.Stubs
                     if (type == 0x6F) return new DateTime(1900, 1, 1).AddDays(r.ReadInt32()).AddTicks((long)Math.Round(r.ReadUInt32() * (double)TimeSpan.TicksPerSecond / 300));
                     return length == 1 ? r.ReadByte() : length == 2 ? r.ReadInt16() : length == 4 ? r.ReadInt32() : r.ReadInt64();
                 case 0x6A: // DECIMALN
-                case 0x6C: // NUMERICN
+                case 0x6C: // NUMERICN, which SqlClient sends for a decimal
                     r.ReadByte(); r.ReadByte();
                     byte scale = r.ReadByte();
                     int size = r.ReadByte();
