@@ -110,6 +110,7 @@ namespace Renrilix.Qiwi.Stubs
                 if (method == "PUT") return PutBill(bill_id, bill, form);
                 if (bill == null) return Code(210);
                 if (bill.status == "waiting" && bill.lifetime < DateTime.Now) bill.status = "expired";
+                if (method == "PATCH" && form["status"] != "rejected") return Code(341);
                 if (method == "PATCH" && bill.status == "waiting") bill.status = "rejected";
                 return BillAnswer(bill);
             }

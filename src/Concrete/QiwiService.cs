@@ -135,10 +135,9 @@ namespace Renrilix.Qiwi.Concrete
         /// </summary>
         public QiwiBillResponse RejectBill(int prv_id, string bill_id, string API_ID, string API_password)
         {
-            // Sends PATCH with an empty body.
             string data = MakeRequest("PATCH",
             String.Format(Constants.QiwiUrls.BillUrl, prv_id, bill_id),
-            null,
+            new Dictionary<string, string>() { { @"status", "rejected" } },
             true,
             API_ID,
             API_password);
