@@ -23,8 +23,7 @@ namespace Renrilix.Qiwi.Properties
         [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.SpecialSettingAttribute(global::System.Configuration.SpecialSetting.ConnectionString)]
-        [global::System.Configuration.DefaultSettingValueAttribute("Data Source=10.15.15.15;Initial Catalog=renrilix;Persist Security Info=True;User ID" +
-            "=db_user;Password=<password>")]
+        [global::System.Configuration.DefaultSettingValueAttribute("")]
         public string renrilixConnectionString
         {
             get
