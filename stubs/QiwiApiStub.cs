@@ -78,6 +78,8 @@ namespace Renrilix.Qiwi.Stubs
                 catch (Exception) { return; }
                 using (var response = context.Response)
                 {
+                    // Mono's listener may drop a kept-alive connection as the client reuses it.
+                    response.KeepAlive = false;
                     var match = route.Match(context.Request.Url.AbsolutePath);
                     if (!match.Success)
                     {
