@@ -23,7 +23,7 @@ namespace Renrilix.Qiwi.RenrilixProcessing
         private readonly QiwiPaymentDataContext dc;
         private System.Data.Linq.Table<global::Renrilix.Qiwi.SqlData.epayment_balance> epayment_balance_table;
         private System.Data.Linq.Table<global::Renrilix.Qiwi.SqlData.epayment_client> epayment_client_table;
-        private System.Data.Linq.Table<global::Renrilix.Qiwi.SqlData.client> client_tabel;
+        private System.Data.Linq.Table<global::Renrilix.Qiwi.SqlData.client> client_table;
 
         public BalanceService(string connectionString)
         {
@@ -41,7 +41,7 @@ namespace Renrilix.Qiwi.RenrilixProcessing
 
             this.epayment_balance_table = dc.epayment_balances;
             this.epayment_client_table = dc.epayment_clients;
-            this.client_tabel = dc.clients;
+            this.client_table = dc.clients;
         }
 
         /// <summary>
@@ -293,8 +293,8 @@ namespace Renrilix.Qiwi.RenrilixProcessing
         public epayment_client GetEpaymentClient(int id_clients)
         {
             return (from e in this.epayment_client_table
-                    join c in this.client_tabel on e.id_clients equals c.id_parent
-                    where c.id_clients == id_clients && e.id_epayment_system == 11
+                    join c in this.client_table on e.id_clients equals c.id_parent
+                    where c.id_clients == id_clients && e.id_epayment_system == Constants.QIWI
                     select e).FirstOrDefault();
         }
 
@@ -304,8 +304,8 @@ namespace Renrilix.Qiwi.RenrilixProcessing
         public epayment_client GetTerminalEpaymentClient(int id_clients)
         {
             return (from e in this.epayment_client_table
-                    join c in this.client_tabel on e.id_clients equals c.id_parent
-                    where c.id_clients == id_clients && e.id_epayment_system == 15
+                    join c in this.client_table on e.id_clients equals c.id_parent
+                    where c.id_clients == id_clients && e.id_epayment_system == Constants.TERMINAL
                     select e).FirstOrDefault();
         }
 
