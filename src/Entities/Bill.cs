@@ -111,9 +111,7 @@ namespace Renrilix.Qiwi.Entities
                 user);
 
             var keyByte = encoding.GetBytes(key);
-            var result = Encode(stringToBeHmac, keyByte);
-
-            return result;
+            return Encode(stringToBeHmac, keyByte);
         }
 
         /// <summary>

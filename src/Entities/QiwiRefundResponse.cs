@@ -17,8 +17,7 @@ namespace Renrilix.Qiwi.Entities
         /// </summary>
         public ResponseStatus GetResponseStatus()
         {
-            ResponseStatus status = null;
-            if (response == null) return status;
+            if (response == null) return null;
             return Constants.statuses.SingleOrDefault(s => s.result_code == response.result_code);
         }
     }
