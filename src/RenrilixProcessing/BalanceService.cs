@@ -328,10 +328,10 @@ namespace Renrilix.Qiwi.RenrilixProcessing
         }
 
         /// <summary>
-        /// The payment type filter is only sent when t has non-blank text; any error, missing row
+        /// The payment type filter is only sent when payment_type has non-blank text; any error, missing row
         /// or non-bool result gives false.
         /// </summary>
-        public bool IsEpaymentSystemOn(int id_clients, int sys, string t )
+        public bool IsEpaymentSystemOn(int id_clients, int sys, string payment_type )
         {
             var result = false;
 
@@ -345,8 +345,8 @@ namespace Renrilix.Qiwi.RenrilixProcessing
                         cmd.Parameters.AddWithValue("@action", "CHECK");
                         cmd.Parameters.AddWithValue("@id_clients", id_clients);
                         cmd.Parameters.AddWithValue("@id_epayment_system", sys);
-                        if (!string.IsNullOrWhiteSpace (t))
-                            cmd.Parameters.AddWithValue("@payment_type", t);
+                        if (!string.IsNullOrWhiteSpace (payment_type))
+                            cmd.Parameters.AddWithValue("@payment_type", payment_type);
 
                         con.Open();
                         using (var reader = cmd.ExecuteReader())

@@ -22,7 +22,7 @@ namespace Renrilix.Qiwi.RenrilixProcessing
         bool RefundStatusNotification(QiwiRefundResponse refund, Bill bill, int id_epayment_balance);
         bool ReturnQiwiPayment(int id_epayment_balance, int refund_id, decimal amount);
         bool OrderStatusNotification(QiwiBillResponse bill);
-        bool IsEpaymentSystemOn(int id_clients, int sys, string t);
+        bool IsEpaymentSystemOn(int id_clients, int sys, string payment_type);
         epayment_client GetTerminalEpaymentClient(int id_clients);
     }
 }
