@@ -328,8 +328,8 @@ namespace Renrilix.Qiwi.RenrilixProcessing
         }
 
         /// <summary>
-        /// The payment type filter is only sent when payment_type has non-blank text; any error, missing row
-        /// or non-bool result gives false.
+        /// The payment type filter is only sent when payment_type has non-blank text; any error,
+        /// missing row or non-bool result gives false.
         /// </summary>
         public bool IsEpaymentSystemOn(int id_clients, int sys, string payment_type )
         {
